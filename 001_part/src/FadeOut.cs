@@ -52,7 +52,7 @@ public class FadeOut : MonoBehaviour {
 					gameObject.GetComponent<UIButton> ().isEnabled = true;
 				}
 			} else {
-				if (PlayerPrefs.GetInt ("Level") >= neededLvl) {
+				if (PlayerPrefs.GetInt ("Level", 1) >= neededLvl) {
 					unlockText.text = "Press to unlock!";
 					unlockButton.gameObject.SetActive (false);
 					gameObject.GetComponent<UIButton> ().isEnabled = true;
@@ -67,7 +67,7 @@ public class FadeOut : MonoBehaviour {
 	public void toUnlockText()
 	{
 		bool enable = true;
-		if (PlayerPrefs.GetInt ("Level") < neededLvl) {
+		if (PlayerPrefs.GetInt ("Level", 1) < neededLvl) {
 			unlockText.enabled = true;
 			unlockText.text = "" + "Reach Level " + neededLvl + " To Unlock!";
 			unlockText.enabled = true;
@@ -107,7 +107,7 @@ public class FadeOut : MonoBehaviour {
 			yield return new WaitForSeconds (1);
 			Application.LoadLevel (mylevel);
 		} else {
-			if (PlayerPrefs.GetInt ("Level") >= neededLvl) {
+			if (PlayerPrefs.GetInt ("Level", 1) >= neededLvl) {
 				unlockText.enabled = false;
 				unlockButton.gameObject.SetActive(false);
 				PlayerPrefs.SetInt ("unlock_level_" + mylevel, 1);

@@ -52,10 +52,10 @@ public class Lobby : MonoBehaviour {
 				Rect objectRect = new Rect (buttonPosition.x - position , buttonPosition.y , buttonSize.x, buttonSize.y);
 				if (slotData[i].Icon) {
 					//Start a button, and go to level of ID if the button is pressed
-					if (GUI.Button (objectRect, slotData[i].Icon) && (2*i + 1) <= PlayerPrefs.GetInt("Level") && slotData[i].Icon.name != "ComingSoon Logo") {
+					if (GUI.Button (objectRect, slotData[i].Icon) && (2*i + 1) <= PlayerPrefs.GetInt("Level", 1) && slotData[i].Icon.name != "ComingSoon Logo") {
 						Application.LoadLevel (i + 1);
 					}
-					if (2*i + 1 > PlayerPrefs.GetInt("Level") && slotData[i].Icon.name != "ComingSoon Logo") {
+					if (2*i + 1 > PlayerPrefs.GetInt("Level", 1) && slotData[i].Icon.name != "ComingSoon Logo") {
 						GUI.Label(new Rect(buttonPosition.x - position + lockOffset.x,buttonPosition.y + lockOffset.y,lockSize.x,lockSize.y), lockTexture);
 						if (objectRect.Contains(Event.current.mousePosition)){	
 							var multi = 2 * i + 1;
