@@ -70,6 +70,8 @@ public static class Scenes
 	{
 		CameraAndMusic(0);
 		Lobby lobby = Make("Lobby").AddComponent<Lobby>();
+		lobby.menuSkin = new GUISkin { name = "Menu" };
+		lobby.backgroundImage = Art("Background");
 		lobby.slotData = Enumerable.Range(1, Machines).Select(k => "Slot" + k).Append("ComingSoon Logo")
 			.Select(n => new LevelInfo { Icon = Art(n), sceneName = n }).ToArray();
 		lobby.buttonSize = new Vector2(100, 100);
@@ -225,6 +227,8 @@ public static class Scenes
 		slots.scatterObject = Make("FreeSpinsLeft", null, 3, 3.5f);
 		slots.scatterCountObject = Make("FreeSpinCount", slots.scatterObject.transform).AddComponent<TextMesh>();
 		slots.myFont = new Font { name = "Font" };
+		slots.LineParticles = slots.linesInfo.lineInfo.Select(l => l.lineparticle).ToArray();
+		slots.emptyobject = Make("Empty");
 
 		GameObject table = Make("Paytable");
 		table.AddComponent<UIPanel>();
