@@ -100,7 +100,7 @@ namespace UnityEngine
 
 		static List<MonoBehaviour> Live()
 		{
-			return objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.woken).ToList();
+			return Object.FindObjectsOfType<MonoBehaviour>().Where(b => b.woken).ToList();
 		}
 		static bool Alive(MonoBehaviour b) { return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy; }
 
@@ -203,7 +203,7 @@ namespace UnityEngine
 			copy.name = original.name + "(Clone)";
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
-			foreach (Component c in map.Values.OfType<Component>().ToArray())
+			foreach (Component c in map.Values.OfType<Component>().Where(c => !(c is Transform)).ToArray())
 				Remap(c, map);
 			Wake(copy);
 			return copy;
