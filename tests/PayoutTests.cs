@@ -78,4 +78,18 @@ public class PayoutTests : Game
 		Pays("Lemon Plum JackPot Bar Seven", "Bell JackPot Lemon JackPot Plum", "JackPot Bar Bell Lemon JackPot");
 		Assert.True(slots.isJackPot);
 	}
+
+	[Fact]
+	public void TheWinEffectsLightTheIconsOfTheWinningLineFromEitherSide()
+	{
+		foreach ((VegasSlots.PayoutOrder order, string middle, int[] reels) in new[] { (VegasSlots.PayoutOrder.fromLeft, "Plum Plum Plum Seven Bar", new[] { 0, 1, 2 }), (VegasSlots.PayoutOrder.fromRight, "Seven Bar Plum Plum Plum", new[] { 2, 3, 4 }) })
+		{
+			Start(1, Loses);
+			slots.payoutOrder = order;
+			Do("click SpinBtn");
+			Pays("Bell Lemon Bar Seven Bell", middle, "Lemon Seven Bell Bar Lemon");
+			Do("wait 4.5");
+			Assert.Equal(reels, Enumerable.Range(0, 5).Where(r => slots.reelInfo[r].slotOrder.Any(s => s.sprite.GetComponent<UnityEngine.SpriteRenderer>().material.color == UnityEngine.Color.white)));
+		}
+	}
 }

@@ -65,7 +65,7 @@ public class SlotTests : Game
 		Start(1, Loses, () => PlayerPrefs.SetFloat("Coins", 5));
 		Do("click SpinBtn;click ScatterCheat;wait 2");
 		Assert.Equal(("3", 0f), (Text("FreeSpinCount"), Coins));
-		Do("wait 2.5");
+		Do("wait 1");
 		Assert.Equal(("2", 2), (Text("FreeSpinCount"), PlayerPrefs.GetInt("spinned")));
 		Do("wait 20");
 		Assert.Equal(4, PlayerPrefs.GetInt("spinned"));

@@ -108,7 +108,7 @@ public class UserData : MonoBehaviour {
 			Debug.Log(reward);
 			AddCoins(reward, true, 100);
 			NGUITools.BringForward(lvlupPopup);
-			UIPlayAnimation plAnim=new UIPlayAnimation();
+			UIPlayAnimation plAnim=gameObject.AddComponent<UIPlayAnimation>();
 			plAnim.target=lvlupPopup.GetComponent<Animation>();
 			plAnim.playDirection=AnimationOrTween.Direction.Forward;
 			plAnim.trigger=AnimationOrTween.Trigger.OnClick;

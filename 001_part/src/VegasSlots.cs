@@ -289,7 +289,8 @@ public class VegasSlots : MonoBehaviour
 
                                 for (int i = 0; i < template1.winningIconIDs.Length; i++)
                                 {
-                                    GameObject tempIcon01 = reelInfo[i].slotOrder[reelInfo[i].slotOrder.Length - 1 - template1.winningIconIDs[i]].sprite;
+                                    int reel = payoutOrder == PayoutOrder.fromRight ? 4 - i : i;
+                                    GameObject tempIcon01 = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - template1.winningIconIDs[i]].sprite;
 
 
 
@@ -303,7 +304,7 @@ public class VegasSlots : MonoBehaviour
 
                                         if (!HG[j].activeInHierarchy)
                                         {
-                                            HG[j].transform.position = reelInfo[i].slotOrder[reelInfo[i].slotOrder.Length - 1 - template1.winningIconIDs[i]].sprite.transform.position;
+                                            HG[j].transform.position = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - template1.winningIconIDs[i]].sprite.transform.position;
                                             HG[j].SetActive(true);
                                             ParticleInactive particleScript = null;
                                             particleScript = HG[j].gameObject.GetComponent("ParticleInactive") as ParticleInactive;
@@ -341,7 +342,8 @@ public class VegasSlots : MonoBehaviour
                             template1 = winningLines[i] as LineInfo;
                             for (int j = 0; j < template1.winningIconIDs.Length; j++)
                             {
-                                GameObject tempIcon = reelInfo[j].slotOrder[reelInfo[j].slotOrder.Length - 1 - template1.winningIconIDs[j]].sprite;
+                                int reel = payoutOrder == PayoutOrder.fromRight ? 4 - j : j;
+                                GameObject tempIcon = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - template1.winningIconIDs[j]].sprite;
                                 iTween.Stop(tempIcon);
                                 tempIcon.transform.localScale = new Vector3(2.49f, 2.49f, 1f);
                             }
@@ -505,8 +507,9 @@ public class VegasSlots : MonoBehaviour
         template1 = winningLines[LineIndex] as LineInfo;
         for (int j = 0; j < template1.winningIconIDs.Length; j++)
         {
+            int reel = payoutOrder == PayoutOrder.fromRight ? 4 - j : j;
 
-            GameObject tempIcon = reelInfo[j].slotOrder[reelInfo[j].slotOrder.Length - 1 - template1.winningIconIDs[j]].sprite;
+            GameObject tempIcon = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - template1.winningIconIDs[j]].sprite;
 
             GameObject gameObjectTemp = tempIcon;
 
@@ -525,7 +528,8 @@ public class VegasSlots : MonoBehaviour
 
         for (int j = 0; j < template1.winningIconIDs.Length; j++)
         {
-            GameObject tempIcon = reelInfo[j].slotOrder[reelInfo[j].slotOrder.Length - 1 - template1.winningIconIDs[j]].sprite;
+            int reel = payoutOrder == PayoutOrder.fromRight ? 4 - j : j;
+            GameObject tempIcon = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - template1.winningIconIDs[j]].sprite;
             iTween.Stop(tempIcon);
             tempIcon.transform.localScale = new Vector3(2.49f, 2.49f, 1f);
 
@@ -559,8 +563,9 @@ public class VegasSlots : MonoBehaviour
 
         for (int i = 0; i < template1.winningIconIDs.Length; i++)
         {
-            if ((reelInfo[i].slotOrder[reelInfo[i].slotOrder.Length - 1 - template1.winningIconIDs[i]].sprite.GetComponent<SpriteRenderer>()).material.color != Color.white)
-                (reelInfo[i].slotOrder[reelInfo[i].slotOrder.Length - 1 - template1.winningIconIDs[i]].sprite.GetComponent<SpriteRenderer>()).material.color = Color.white;
+            int reel = payoutOrder == PayoutOrder.fromRight ? 4 - i : i;
+            if ((reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - template1.winningIconIDs[i]].sprite.GetComponent<SpriteRenderer>()).material.color != Color.white)
+                (reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - template1.winningIconIDs[i]].sprite.GetComponent<SpriteRenderer>()).material.color = Color.white;
 
 
         }
@@ -630,13 +635,14 @@ public class VegasSlots : MonoBehaviour
 
         for (int i = 0; i < template1.winningIconIDs.Length; i++)
         {
+            int reel = payoutOrder == PayoutOrder.fromRight ? 4 - i : i;
             for (int j = 0; j < HG.Length; j++)
             {
 
 
                 if (!HG[j].activeInHierarchy)
                 {
-                    HG[j].transform.position = reelInfo[i].slotOrder[reelInfo[i].slotOrder.Length - 1 - template1.winningIconIDs[i]].sprite.transform.position;
+                    HG[j].transform.position = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - template1.winningIconIDs[i]].sprite.transform.position;
                     HG[j].SetActive(true);
                     ParticleInactive mypScript = null;
                     mypScript = HG[j].gameObject.GetComponent("ParticleInactive") as ParticleInactive;
@@ -946,7 +952,7 @@ public class VegasSlots : MonoBehaviour
 
                 if (PlayerPrefs.GetFloat("FastSpin", 1) == 1)
                 {
-                    spinSpeed = 100;
+                    spinSpeed = 750;
                 }
                 else if (isAutospin)
                     spinSpeed = 750;
@@ -1412,11 +1418,12 @@ public class VegasSlots : MonoBehaviour
                     winningLines.Add(lineInfo);
                     for (int i = 0; i < lineInfo.winningIconIDs.Length; i++)
                     {
+                        int reel = payoutOrder == PayoutOrder.fromRight ? 4 - i : i;
 
                         // The row index is counted from the top of the reel, which matches how
                         // faceIcons were read. LineIcons has 25 rows, so more than 25 lines would
                         // run past its bounds.
-                        LineIcons[linenum, i] = reelInfo[i].slotOrder[reelInfo[i].slotOrder.Length - 1 - lineInfo.winningIconIDs[i]].sprite;
+                        LineIcons[linenum, i] = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - lineInfo.winningIconIDs[i]].sprite;
 
                         if (payoutOrder == PayoutOrder.fromLeft)
                             reelInfo[i].slotOrder[reelInfo[i].slotOrder.Length - 1 - lineInfo.winningIconIDs[i]].canAnimate = true;
@@ -1769,7 +1776,8 @@ public class VegasSlots : MonoBehaviour
                 template1 = winningLines[i] as LineInfo;
                 for (int j = 0; j < template1.winningIconIDs.Length; j++)
                 {
-                    GameObject tempIcon = reelInfo[j].slotOrder[reelInfo[j].slotOrder.Length - 1 - template1.winningIconIDs[j]].sprite;
+                    int reel = payoutOrder == PayoutOrder.fromRight ? 4 - j : j;
+                    GameObject tempIcon = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - template1.winningIconIDs[j]].sprite;
                     iTween.Stop(tempIcon);
                     tempIcon.transform.localScale = new Vector3(2.49f, 2.49f, 1f);
 
@@ -1813,7 +1821,8 @@ public class VegasSlots : MonoBehaviour
                 template1 = winningLines[i] as LineInfo;
                 for (int j = 0; j < template1.winningIconIDs.Length; j++)
                 {
-                    GameObject tempIcon = reelInfo[j].slotOrder[reelInfo[j].slotOrder.Length - 1 - template1.winningIconIDs[j]].sprite;
+                    int reel = payoutOrder == PayoutOrder.fromRight ? 4 - j : j;
+                    GameObject tempIcon = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - template1.winningIconIDs[j]].sprite;
                     iTween.Stop(tempIcon);
                     tempIcon.transform.localScale = new Vector3(2.49f, 2.49f, 1f);
 

@@ -21,7 +21,7 @@ public class popuplppkavideo : MonoBehaviour {
 
 	private void loadscreen () {
 		opened = true;
-		UIPlayAnimation anim = new UIPlayAnimation ();
+		UIPlayAnimation anim = gameObject.AddComponent<UIPlayAnimation> ();
 		anim.target = this.gameObject.GetComponent<Animation>();
 		anim.playDirection = AnimationOrTween.Direction.Forward;
 		anim.trigger = AnimationOrTween.Trigger.OnClick;
