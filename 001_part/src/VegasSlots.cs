@@ -289,7 +289,7 @@ public class VegasSlots : MonoBehaviour
 
                                 for (int i = 0; i < template1.winningIconIDs.Length; i++)
                                 {
-                                    int reel = payoutOrder == PayoutOrder.fromRight ? 4 - i : i;
+                                    int reel = WinningReel(i);
                                     GameObject tempIcon01 = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - template1.winningIconIDs[i]].sprite;
 
 
@@ -342,7 +342,7 @@ public class VegasSlots : MonoBehaviour
                             template1 = winningLines[i] as LineInfo;
                             for (int j = 0; j < template1.winningIconIDs.Length; j++)
                             {
-                                int reel = payoutOrder == PayoutOrder.fromRight ? 4 - j : j;
+                                int reel = WinningReel(j);
                                 GameObject tempIcon = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - template1.winningIconIDs[j]].sprite;
                                 iTween.Stop(tempIcon);
                                 tempIcon.transform.localScale = new Vector3(2.49f, 2.49f, 1f);
@@ -499,6 +499,12 @@ public class VegasSlots : MonoBehaviour
         #endregion
     }
 
+    /* The reel that holds a winning line's i-th icon: right-to-left wins list the fifth reel first */
+    public virtual int WinningReel(int i)
+    {
+        return payoutOrder == PayoutOrder.fromRight ? 4 - i : i;
+    }
+
     public virtual void StrartIconScale()
     {
         Debug.Log("Scale tween started");
@@ -507,8 +513,8 @@ public class VegasSlots : MonoBehaviour
         template1 = winningLines[LineIndex] as LineInfo;
         for (int j = 0; j < template1.winningIconIDs.Length; j++)
         {
-            int reel = payoutOrder == PayoutOrder.fromRight ? 4 - j : j;
 
+            int reel = WinningReel(j);
             GameObject tempIcon = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - template1.winningIconIDs[j]].sprite;
 
             GameObject gameObjectTemp = tempIcon;
@@ -528,7 +534,7 @@ public class VegasSlots : MonoBehaviour
 
         for (int j = 0; j < template1.winningIconIDs.Length; j++)
         {
-            int reel = payoutOrder == PayoutOrder.fromRight ? 4 - j : j;
+            int reel = WinningReel(j);
             GameObject tempIcon = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - template1.winningIconIDs[j]].sprite;
             iTween.Stop(tempIcon);
             tempIcon.transform.localScale = new Vector3(2.49f, 2.49f, 1f);
@@ -563,7 +569,7 @@ public class VegasSlots : MonoBehaviour
 
         for (int i = 0; i < template1.winningIconIDs.Length; i++)
         {
-            int reel = payoutOrder == PayoutOrder.fromRight ? 4 - i : i;
+            int reel = WinningReel(i);
             if ((reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - template1.winningIconIDs[i]].sprite.GetComponent<SpriteRenderer>()).material.color != Color.white)
                 (reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - template1.winningIconIDs[i]].sprite.GetComponent<SpriteRenderer>()).material.color = Color.white;
 
@@ -635,7 +641,7 @@ public class VegasSlots : MonoBehaviour
 
         for (int i = 0; i < template1.winningIconIDs.Length; i++)
         {
-            int reel = payoutOrder == PayoutOrder.fromRight ? 4 - i : i;
+            int reel = WinningReel(i);
             for (int j = 0; j < HG.Length; j++)
             {
 
@@ -1418,7 +1424,7 @@ public class VegasSlots : MonoBehaviour
                     winningLines.Add(lineInfo);
                     for (int i = 0; i < lineInfo.winningIconIDs.Length; i++)
                     {
-                        int reel = payoutOrder == PayoutOrder.fromRight ? 4 - i : i;
+                        int reel = WinningReel(i);
 
                         // The row index is counted from the top of the reel, which matches how
                         // faceIcons were read. LineIcons has 25 rows, so more than 25 lines would
@@ -1776,7 +1782,7 @@ public class VegasSlots : MonoBehaviour
                 template1 = winningLines[i] as LineInfo;
                 for (int j = 0; j < template1.winningIconIDs.Length; j++)
                 {
-                    int reel = payoutOrder == PayoutOrder.fromRight ? 4 - j : j;
+                    int reel = WinningReel(j);
                     GameObject tempIcon = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - template1.winningIconIDs[j]].sprite;
                     iTween.Stop(tempIcon);
                     tempIcon.transform.localScale = new Vector3(2.49f, 2.49f, 1f);
@@ -1821,7 +1827,7 @@ public class VegasSlots : MonoBehaviour
                 template1 = winningLines[i] as LineInfo;
                 for (int j = 0; j < template1.winningIconIDs.Length; j++)
                 {
-                    int reel = payoutOrder == PayoutOrder.fromRight ? 4 - j : j;
+                    int reel = WinningReel(j);
                     GameObject tempIcon = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - template1.winningIconIDs[j]].sprite;
                     iTween.Stop(tempIcon);
                     tempIcon.transform.localScale = new Vector3(2.49f, 2.49f, 1f);
