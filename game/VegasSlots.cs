@@ -135,7 +135,7 @@ public class VegasSlots : MonoBehaviour
         textStyle.normal.textColor = Color.white;
         textStyle.alignment = TextAnchor.MiddleCenter;
 
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         isIconParticleOn = false;
         isIconScalingOn = false;
         isIconDarken = false;
@@ -164,7 +164,6 @@ public class VegasSlots : MonoBehaviour
     }
     public virtual void Update()
     {
-        bool condition = true;
         #region Adding & Removing Icons & Lines Based on Inspector
         /* If we've changed the amount of icons, generate new reels. */
         if (prevIconCount != iconsPerReel)
@@ -193,10 +192,9 @@ public class VegasSlots : MonoBehaviour
         {
             if (obj.color.a != fadeValue)
             {
-                var c11 = Mathf.MoveTowards(obj.color.a, fadeValue, Time.deltaTime);
-                Color tempColor = (obj as SpriteRenderer).color;
-                tempColor.a = c11;
-                (obj as SpriteRenderer).color = tempColor;
+                Color tempColor = obj.color;
+                tempColor.a = Mathf.MoveTowards(obj.color.a, fadeValue, Time.deltaTime);
+                obj.color = tempColor;
             }
         }
 
@@ -221,10 +219,9 @@ public class VegasSlots : MonoBehaviour
                 {
                     // The reel overshoots by reboundAmount; the rebound block at the end of Update
                     // then eases it back up to targetPosition.
-                    var c22 = Mathf.MoveTowards(reelInfo[i].reel.transform.position.y, reelInfo[i].targetPosition - reboundAmount, curSpinSpeed * Time.deltaTime);
-                    Vector3 tempPos1 = (reelInfo[i].reel.transform as Transform).position;
-                    tempPos1.y = c22;
-                    (reelInfo[i].reel.transform as Transform).position = tempPos1;
+                    Vector3 tempPos1 = reelInfo[i].reel.transform.position;
+                    tempPos1.y = Mathf.MoveTowards(reelInfo[i].reel.transform.position.y, reelInfo[i].targetPosition - reboundAmount, curSpinSpeed * Time.deltaTime);
+                    reelInfo[i].reel.transform.position = tempPos1;
                 }
 
                 // The exact float comparison works because MoveTowards lands exactly on its
@@ -239,7 +236,7 @@ public class VegasSlots : MonoBehaviour
 
         // Coin shower emission lasts while the displayed coin count (fluxCoins) is still catching
         // up with the real balance.
-        if (userData.fluxCoins == userData.coins && coinShower.enableEmission == condition)
+        if (userData.fluxCoins == userData.coins && coinShower.enableEmission)
         {
             coinShower.enableEmission = false;
         }
@@ -252,7 +249,7 @@ public class VegasSlots : MonoBehaviour
                 coinShower.enableEmission = true;
             }
 
-            if (userData.fluxCoins == userData.coins && coinShower.enableEmission == condition)
+            if (userData.fluxCoins == userData.coins && coinShower.enableEmission)
             {
                 coinShower.enableEmission = false;
             }
@@ -264,13 +261,13 @@ public class VegasSlots : MonoBehaviour
             {
 
 
-                LineInfo template1 = null;
+                LineInfo winningLine = null;
 
                 if (scattersLeft > 0 || isAutospin)
                 {
                     // During free spins or autospin, every winning line is shown together for two
                     // seconds. After that the effects are cleared and autospin moves on.
-                    if (!(((effectsTimer <= 0)) || ((effectsTimer >= 2))))
+                    if (effectsTimer > 0 && effectsTimer < 2)
                     {
 
                         #region Winning Effects
@@ -278,25 +275,20 @@ public class VegasSlots : MonoBehaviour
                         for (LineIndex = 0; LineIndex < winningLines.length; LineIndex++)
                         {
 
-                            template1 = winningLines[LineIndex] as LineInfo;
-                            if (!template1.lineParent.activeSelf)
+                            winningLine = winningLines[LineIndex] as LineInfo;
+                            if (!winningLine.lineParent.activeSelf)
                             {
-                                template1.lineParent.SetActive(true);
-                                template1.lineparticle.SetActive(true);
-                                LineParticle mypScript = null;
-                                mypScript = template1.lineparticle.gameObject.GetComponent("LineParticle") as LineParticle;
-                                mypScript.settingActive();
+                                winningLine.lineParent.SetActive(true);
+                                winningLine.lineparticle.SetActive(true);
+                                LineParticle lineParticleScript = winningLine.lineparticle.GetComponent("LineParticle") as LineParticle;
+                                lineParticleScript.settingActive();
 
-                                for (int i = 0; i < template1.winningIconIDs.Length; i++)
+                                for (int i = 0; i < winningLine.winningIconIDs.Length; i++)
                                 {
                                     int reel = WinningReel(i);
-                                    GameObject tempIcon01 = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - template1.winningIconIDs[i]].sprite;
+                                    GameObject tempIcon = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - winningLine.winningIconIDs[i]].sprite;
 
-
-
-                                    GameObject gameObjectTemp = tempIcon01;
-
-                                    iTween.ScaleTo(gameObjectTemp, iTween.Hash("x", 2.8f, "y", 2.8f, "time", .25f, "looptype", "pingPong"));
+                                    iTween.ScaleTo(tempIcon, iTween.Hash("x", 2.8f, "y", 2.8f, "time", .25f, "looptype", "pingPong"));
 
                                     for (int j = 0; j < HG.Length; j++)
                                     {
@@ -304,10 +296,9 @@ public class VegasSlots : MonoBehaviour
 
                                         if (!HG[j].activeInHierarchy)
                                         {
-                                            HG[j].transform.position = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - template1.winningIconIDs[i]].sprite.transform.position;
+                                            HG[j].transform.position = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - winningLine.winningIconIDs[i]].sprite.transform.position;
                                             HG[j].SetActive(true);
-                                            ParticleInactive particleScript = null;
-                                            particleScript = HG[j].gameObject.GetComponent("ParticleInactive") as ParticleInactive;
+                                            ParticleInactive particleScript = HG[j].GetComponent("ParticleInactive") as ParticleInactive;
                                             particleScript.settingActive();
                                             j = HG.Length;
                                         }
@@ -325,7 +316,7 @@ public class VegasSlots : MonoBehaviour
 
                     }
 
-                    else if (!((effectsTimer <= 2)))
+                    else if (effectsTimer > 2)
                     {
 
                         effectsTimer = 0;
@@ -339,11 +330,11 @@ public class VegasSlots : MonoBehaviour
 
                         for (int i = 0; i < winningLines.length; i++)
                         {
-                            template1 = winningLines[i] as LineInfo;
-                            for (int j = 0; j < template1.winningIconIDs.Length; j++)
+                            winningLine = winningLines[i] as LineInfo;
+                            for (int j = 0; j < winningLine.winningIconIDs.Length; j++)
                             {
                                 int reel = WinningReel(j);
-                                GameObject tempIcon = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - template1.winningIconIDs[j]].sprite;
+                                GameObject tempIcon = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - winningLine.winningIconIDs[j]].sprite;
                                 iTween.Stop(tempIcon);
                                 tempIcon.transform.localScale = new Vector3(2.49f, 2.49f, 1f);
                             }
@@ -363,7 +354,7 @@ public class VegasSlots : MonoBehaviour
 
                 }
                 #region Change aspects of lines
-                else if (!((effectsTimer <= 0)) && !((effectsTimer >= 1)))
+                else if (effectsTimer > 0 && effectsTimer < 1)
                 {
 
                     // When LineIndex equals the count, this is the phase that shows every line.
@@ -378,12 +369,12 @@ public class VegasSlots : MonoBehaviour
 
 
 
-                            template1 = winningLines[i] as LineInfo;
+                            winningLine = winningLines[i] as LineInfo;
 
-                            if (!template1.lineParent.activeSelf)
-                                template1.lineParent.SetActive(true);
+                            if (!winningLine.lineParent.activeSelf)
+                                winningLine.lineParent.SetActive(true);
 
-                            if (isIconDarken == condition)
+                            if (isIconDarken)
                                 LightenAllIcons();
                         }
 
@@ -411,18 +402,18 @@ public class VegasSlots : MonoBehaviour
 
 
                 }
-                else if (!((effectsTimer <= 1)) && !((effectsTimer >= 2)))
+                else if (effectsTimer > 1 && effectsTimer < 2)
                 {
 
                     if (LineIndex < winningLines.length)
                     {
                         HideParticles();
-                        template1 = winningLines[LineIndex] as LineInfo;
+                        winningLine = winningLines[LineIndex] as LineInfo;
 
-                        if (!template1.lineParent.activeSelf)
+                        if (!winningLine.lineParent.activeSelf)
                         {
 
-                            template1.lineParent.SetActive(true);
+                            winningLine.lineParent.SetActive(true);
                             ShowLineParticles();
 
                         }
@@ -435,7 +426,7 @@ public class VegasSlots : MonoBehaviour
 
 
                 }
-                else if (!((effectsTimer <= 2)) && !((effectsTimer >= 2.5)))
+                else if (effectsTimer > 2 && effectsTimer < 2.5)
                 {
 
 
@@ -443,7 +434,7 @@ public class VegasSlots : MonoBehaviour
 
                     HideLineParticles();
 
-                    if (LineIndex < winningLines.length && isIconScalingOn == condition)
+                    if (LineIndex < winningLines.length && isIconScalingOn)
                     {
                         StopIconScale();
                         DarkenIcons();
@@ -451,7 +442,7 @@ public class VegasSlots : MonoBehaviour
                     }
 
                 }
-                else if (!((effectsTimer <= 2.5)))
+                else if (effectsTimer > 2.5)
                 {
 
                     effectsTimer = 0;
@@ -487,12 +478,11 @@ public class VegasSlots : MonoBehaviour
         {
             if (!reelInfo[i].spinning)
             {
-                if (!(reelInfo[i].reel.transform.position.y >= reelInfo[i].targetPosition))
+                if (reelInfo[i].reel.transform.position.y < reelInfo[i].targetPosition)
                 {
-                    var c33 = Mathf.Lerp(reelInfo[i].reel.transform.position.y, reelInfo[i].targetPosition, reboundSpeed * Time.deltaTime);
-                    Vector3 tempPos2 = (reelInfo[i].reel.transform as Transform).position;
-                    tempPos2.y = c33;
-                    (reelInfo[i].reel.transform as Transform).position = tempPos2;
+                    Vector3 tempPos2 = reelInfo[i].reel.transform.position;
+                    tempPos2.y = Mathf.Lerp(reelInfo[i].reel.transform.position.y, reelInfo[i].targetPosition, reboundSpeed * Time.deltaTime);
+                    reelInfo[i].reel.transform.position = tempPos2;
                 }
             }
         }
@@ -509,17 +499,14 @@ public class VegasSlots : MonoBehaviour
     {
         Debug.Log("Scale tween started");
         isIconScalingOn = true;
-        LineInfo template1 = null;
-        template1 = winningLines[LineIndex] as LineInfo;
-        for (int j = 0; j < template1.winningIconIDs.Length; j++)
+        LineInfo winningLine = winningLines[LineIndex] as LineInfo;
+        for (int j = 0; j < winningLine.winningIconIDs.Length; j++)
         {
 
             int reel = WinningReel(j);
-            GameObject tempIcon = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - template1.winningIconIDs[j]].sprite;
+            GameObject tempIcon = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - winningLine.winningIconIDs[j]].sprite;
 
-            GameObject gameObjectTemp = tempIcon;
-
-            iTween.ScaleTo(gameObjectTemp, iTween.Hash("x", 2.8f, "y", 2.8f, "time", .5f, "looptype", "pingPong"));
+            iTween.ScaleTo(tempIcon, iTween.Hash("x", 2.8f, "y", 2.8f, "time", .5f, "looptype", "pingPong"));
 
         }
     }
@@ -529,13 +516,12 @@ public class VegasSlots : MonoBehaviour
         Debug.Log("Scale tween Stoped");
         isIconScalingOn = false;
 
-        LineInfo template1 = null;
-        template1 = winningLines[LineIndex] as LineInfo;
+        LineInfo winningLine = winningLines[LineIndex] as LineInfo;
 
-        for (int j = 0; j < template1.winningIconIDs.Length; j++)
+        for (int j = 0; j < winningLine.winningIconIDs.Length; j++)
         {
             int reel = WinningReel(j);
-            GameObject tempIcon = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - template1.winningIconIDs[j]].sprite;
+            GameObject tempIcon = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - winningLine.winningIconIDs[j]].sprite;
             iTween.Stop(tempIcon);
             tempIcon.transform.localScale = new Vector3(2.49f, 2.49f, 1f);
 
@@ -554,8 +540,8 @@ public class VegasSlots : MonoBehaviour
         {
             foreach (SlotInfo icon in reelInfo[i].slotOrder)
             {
-                if ((icon.sprite.GetComponent<SpriteRenderer>()).material.color != Color.gray)
-                    (icon.sprite.GetComponent<SpriteRenderer>()).material.color = Color.gray;
+                if (icon.sprite.GetComponent<SpriteRenderer>().material.color != Color.gray)
+                    icon.sprite.GetComponent<SpriteRenderer>().material.color = Color.gray;
             }
         }
     }
@@ -564,14 +550,13 @@ public class VegasSlots : MonoBehaviour
 
         isLineIconLight = true;
 
-        LineInfo template1 = null;
-        template1 = winningLines[LineIndex] as LineInfo;
+        LineInfo winningLine = winningLines[LineIndex] as LineInfo;
 
-        for (int i = 0; i < template1.winningIconIDs.Length; i++)
+        for (int i = 0; i < winningLine.winningIconIDs.Length; i++)
         {
             int reel = WinningReel(i);
-            if ((reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - template1.winningIconIDs[i]].sprite.GetComponent<SpriteRenderer>()).material.color != Color.white)
-                (reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - template1.winningIconIDs[i]].sprite.GetComponent<SpriteRenderer>()).material.color = Color.white;
+            if ((reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - winningLine.winningIconIDs[i]].sprite.GetComponent<SpriteRenderer>()).material.color != Color.white)
+                (reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - winningLine.winningIconIDs[i]].sprite.GetComponent<SpriteRenderer>()).material.color = Color.white;
 
 
         }
@@ -585,8 +570,8 @@ public class VegasSlots : MonoBehaviour
         {
             foreach (SlotInfo icon in reelInfo[i].slotOrder)
             {
-                if ((icon.sprite.GetComponent<SpriteRenderer>()).material.color != Color.white)
-                    (icon.sprite.GetComponent<SpriteRenderer>()).material.color = Color.white;
+                if (icon.sprite.GetComponent<SpriteRenderer>().material.color != Color.white)
+                    icon.sprite.GetComponent<SpriteRenderer>().material.color = Color.white;
             }
         }
     }
@@ -595,19 +580,17 @@ public class VegasSlots : MonoBehaviour
     {
         for (int i = 0; i < linesInfo.lineInfo.Length; i++)
         {
-            if ((linesInfo.lineInfo[i].lineParent.activeSelf))
+            if (linesInfo.lineInfo[i].lineParent.activeSelf)
                 linesInfo.lineInfo[i].lineParent.SetActive(false);
         }
     }
 
     public virtual void ShowLineParticles()
     {
-        LineInfo template1 = null;
-        template1 = winningLines[LineIndex] as LineInfo;
-        template1.lineparticle.SetActive(true);
-        LineParticle mypScript = null;
-        mypScript = template1.lineparticle.gameObject.GetComponent("LineParticle") as LineParticle;
-        mypScript.settingActive();
+        LineInfo winningLine = winningLines[LineIndex] as LineInfo;
+        winningLine.lineparticle.SetActive(true);
+        LineParticle lineParticleScript = winningLine.lineparticle.GetComponent("LineParticle") as LineParticle;
+        lineParticleScript.settingActive();
 
     }
 
@@ -615,12 +598,11 @@ public class VegasSlots : MonoBehaviour
     {
         for (int i = 0; i < linesInfo.lineInfo.Length; i++)
         {
-            if ((linesInfo.lineInfo[i].lineparticle.activeSelf))
+            if (linesInfo.lineInfo[i].lineparticle.activeSelf)
             {
 
-                LineParticle mypScript = null;
-                mypScript = linesInfo.lineInfo[i].lineparticle.gameObject.GetComponent("LineParticle") as LineParticle;
-                mypScript.settingInactive();
+                LineParticle lineParticleScript = linesInfo.lineInfo[i].lineparticle.GetComponent("LineParticle") as LineParticle;
+                lineParticleScript.settingInactive();
 
                 linesInfo.lineInfo[i].lineparticle.SetActive(false);
             }
@@ -634,12 +616,11 @@ public class VegasSlots : MonoBehaviour
     {
         isIconParticleOn = true;
 
-        LineInfo template1 = null;
-        template1 = winningLines[LineIndex] as LineInfo;
+        LineInfo winningLine = winningLines[LineIndex] as LineInfo;
 
-        Debug.Log("inside display / winline length = " + template1.winner);
+        Debug.Log("inside display / winline length = " + winningLine.winner);
 
-        for (int i = 0; i < template1.winningIconIDs.Length; i++)
+        for (int i = 0; i < winningLine.winningIconIDs.Length; i++)
         {
             int reel = WinningReel(i);
             for (int j = 0; j < HG.Length; j++)
@@ -648,11 +629,10 @@ public class VegasSlots : MonoBehaviour
 
                 if (!HG[j].activeInHierarchy)
                 {
-                    HG[j].transform.position = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - template1.winningIconIDs[i]].sprite.transform.position;
+                    HG[j].transform.position = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - winningLine.winningIconIDs[i]].sprite.transform.position;
                     HG[j].SetActive(true);
-                    ParticleInactive mypScript = null;
-                    mypScript = HG[j].gameObject.GetComponent("ParticleInactive") as ParticleInactive;
-                    mypScript.settingActive();
+                    ParticleInactive particleScript = HG[j].GetComponent("ParticleInactive") as ParticleInactive;
+                    particleScript.settingActive();
                     j = HG.Length;
                 }
             }
@@ -660,16 +640,14 @@ public class VegasSlots : MonoBehaviour
     }
     public virtual void HideParticles()
     {
-        bool condition = true;
         isIconParticleOn = false;
 
         for (int i = 0; i < HG.Length; i++)
         {
-            if (HG[i].activeInHierarchy == condition)
+            if (HG[i].activeInHierarchy)
             {
-                ParticleInactive mypScript = null;
-                mypScript = HG[i].gameObject.GetComponent("ParticleInactive") as ParticleInactive;
-                mypScript.settingInactive();
+                ParticleInactive particleScript = HG[i].GetComponent("ParticleInactive") as ParticleInactive;
+                particleScript.settingInactive();
                 HG[i].SetActive(false);
             }
         }
@@ -679,17 +657,14 @@ public class VegasSlots : MonoBehaviour
     public virtual void DisplayParticles()
     {
 
-        bool condition = true;
-
         Debug.Log("Display Particles");
 
         for (int i = 0; i < HG.Length; i++)
         {
-            if (HG[i].activeInHierarchy == condition)
+            if (HG[i].activeInHierarchy)
             {
-                ParticleInactive mypScript = null;
-                mypScript = HG[i].gameObject.GetComponent("ParticleInactive") as ParticleInactive;
-                mypScript.settingActive();
+                ParticleInactive particleScript = HG[i].GetComponent("ParticleInactive") as ParticleInactive;
+                particleScript.settingActive();
             }
 
 
@@ -765,8 +740,8 @@ public class VegasSlots : MonoBehaviour
             {
                 if (info.sprite != null)
                 {
-                    if ((info.sprite.GetComponent<SpriteRenderer>() as SpriteRenderer).material.color != Color.gray)
-                        (info.sprite.GetComponent<SpriteRenderer>() as SpriteRenderer).material.color = Color.gray;
+                    if (info.sprite.GetComponent<SpriteRenderer>().material.color != Color.gray)
+                        info.sprite.GetComponent<SpriteRenderer>().material.color = Color.gray;
                 }
             }
 
@@ -778,8 +753,8 @@ public class VegasSlots : MonoBehaviour
         {
             if (info.sprite != null)
             {
-                if ((info.sprite.GetComponent<SpriteRenderer>() as SpriteRenderer).material.color != Color.white)
-                    (info.sprite.GetComponent<SpriteRenderer>() as SpriteRenderer).material.color = Color.white;
+                if (info.sprite.GetComponent<SpriteRenderer>().material.color != Color.white)
+                    info.sprite.GetComponent<SpriteRenderer>().material.color = Color.white;
             }
 
         }
@@ -857,7 +832,7 @@ public class VegasSlots : MonoBehaviour
         {
             if (audioInfo.Length > 6 && audioInfo[6].audioClip)
             {
-                if (!(((0 >= PlayerPrefs.GetFloat("Sound", 1))) || false))
+                if (PlayerPrefs.GetFloat("Sound", 1) > 0)
                 {
 
                     bonusInfo.bonusCamera.GetComponent<AudioSource>().volume = audioInfo[6].audioVolume;
@@ -867,9 +842,9 @@ public class VegasSlots : MonoBehaviour
             }
             // Each pick adds that box's value. Its collider is disabled so the same box cannot be
             // picked twice.
-            bonusWinnings += (hit.collider.GetComponent<BonusObjectValue>() as BonusObjectValue).Value;
-            (hit.collider.GetComponent<BonusObjectValue>() as BonusObjectValue).displayValue = true;
-            (hit.collider.GetComponent<SpriteRenderer>() as SpriteRenderer).enabled = false;
+            bonusWinnings += hit.collider.GetComponent<BonusObjectValue>().Value;
+            hit.collider.GetComponent<BonusObjectValue>().displayValue = true;
+            hit.collider.GetComponent<SpriteRenderer>().enabled = false;
             hit.collider.enabled = false;
             picks--;
 
@@ -913,7 +888,7 @@ public class VegasSlots : MonoBehaviour
             {
                 for (int j = maxBet; j > -1; j--)
                 {
-                    if (!(((i * betAmounts[j] > userData.coins))))
+                    if (i * betAmounts[j] <= userData.coins)
                     {
                         lineCount = i;
                         currentBet = j;
@@ -942,7 +917,7 @@ public class VegasSlots : MonoBehaviour
     /* Handles spinning - it's called automatically from clicking Spin on the UI, or can be called from an external script */
     public virtual void SpinBtn(float Deduction)
     {
-        if (scattersLeft == 0 && !(isAutospin) && !spinning && !inBonusGame && !scatterSpinning)
+        if (scattersLeft == 0 && !isAutospin && !spinning && !inBonusGame && !scatterSpinning)
             Spin(Deduction);
     }
     public virtual void Spin(float Deduction)
@@ -952,7 +927,7 @@ public class VegasSlots : MonoBehaviour
         if (!spinning && !inBonusGame && !scatterSpinning && userData)
         {
             /*Is the user rich enough, as in does the user have enough money to keep playing? */
-            if (!(Deduction > userData.coins))
+            if (Deduction <= userData.coins)
             {
                 effectsTimer = 0;
 
@@ -993,7 +968,7 @@ public class VegasSlots : MonoBehaviour
 
                 if (audioInfo.Length > 0 && audioInfo[0].audioClip)
                 {
-                    if (!(((0 >= PlayerPrefs.GetFloat("Sound", 1))) || false))
+                    if (PlayerPrefs.GetFloat("Sound", 1) > 0)
                     {
                         GetComponent<AudioSource>().volume = audioInfo[0].audioVolume;
                         GetComponent<AudioSource>().PlayOneShot(audioInfo[0].audioClip);
@@ -1027,9 +1002,7 @@ public class VegasSlots : MonoBehaviour
                 CalculatePayout();
                 spinning = true;
 
-                int spinned = 0;
-
-                spinned = PlayerPrefs.GetInt("spinned", 0);
+                int spinned = PlayerPrefs.GetInt("spinned", 0);
                 spinned++;
                 PlayerPrefs.SetInt("spinned", spinned);
 
@@ -1069,15 +1042,15 @@ public class VegasSlots : MonoBehaviour
             // Each reel is longer than the one before by iconsPerReelDifference, which staggers
             // the stop times. Example: with iconsPerReel 20 and a difference of 5, reel 0 has 20
             // slots and reel 4 has 40.
-            int temp = i * iconsPerReelDifference;
+            int extraIcons = i * iconsPerReelDifference;
             // The three visible icons are the top three entries of slotOrder, read from the top
             // down. With 20 slots on reel 0, faceIcons[0..2] come from slots 19, 18 and 17.
-            faceIcons[i * 3] = reelInfo[i].slotOrder[iconsPerReel + temp - 1].ID;
-            faceSprites[i * 3] = iconsPerReel + temp - 1;
-            faceIcons[i * 3 + 1] = reelInfo[i].slotOrder[iconsPerReel + temp - 2].ID;
-            faceSprites[i * 3 + 1] = iconsPerReel + temp - 2;
-            faceIcons[i * 3 + 2] = reelInfo[i].slotOrder[iconsPerReel + temp - 3].ID;
-            faceSprites[i * 3 + 2] = iconsPerReel + temp - 3;
+            faceIcons[i * 3] = reelInfo[i].slotOrder[iconsPerReel + extraIcons - 1].ID;
+            faceSprites[i * 3] = iconsPerReel + extraIcons - 1;
+            faceIcons[i * 3 + 1] = reelInfo[i].slotOrder[iconsPerReel + extraIcons - 2].ID;
+            faceSprites[i * 3 + 1] = iconsPerReel + extraIcons - 2;
+            faceIcons[i * 3 + 2] = reelInfo[i].slotOrder[iconsPerReel + extraIcons - 3].ID;
+            faceSprites[i * 3 + 2] = iconsPerReel + extraIcons - 3;
         }
     }
     /* Handles calculating the payout of the icons that will show once the reels have stopped */
@@ -1112,8 +1085,7 @@ public class VegasSlots : MonoBehaviour
             {
                 // Free spins grow as count * (count - 2). Three scatters give 3, four give 8 and
                 // five give 15. Fewer than three give nothing.
-                int scatterTemp = iconCount - 2;
-                tempScatter = iconCount * scatterTemp;
+                tempScatter = iconCount * (iconCount - 2);
 
             }
         }
@@ -1124,7 +1096,7 @@ public class VegasSlots : MonoBehaviour
         {
             /* Temporary variables to hold the amount of repeated icons and the bonus state */
             int repeated = 0;
-            int jackreapeated = 0;
+            int jackpotRepeated = 0;
 
             /* Loop through each "slot" on the reel */
             for (int r = 0; r < 5; r++)
@@ -1144,13 +1116,13 @@ public class VegasSlots : MonoBehaviour
 
                 if (iconInfo[faceIcons[linesInfo.lineInfo[f].lineNumbers[r]]].iconType == IconInfo.IconType.JackPot)
                 {
-                    jackreapeated++;
+                    jackpotRepeated++;
                     Debug.Log("Spotted jackpot at line - " + f + "  :: Slot - " + r);
 
                 }
 
                 // The jackpot needs a jackpot icon on all five reels of one active line.
-                if (r == 4 && jackreapeated >= 5)
+                if (r == 4 && jackpotRepeated >= 5)
                 {
                     isJackPot = true;
                     linesInfo.lineInfo[f].winner = true;
@@ -1180,7 +1152,6 @@ public class VegasSlots : MonoBehaviour
                         if (iconInfo[faceIcons[linesInfo.lineInfo[f].lineNumbers[j]]].iconType == IconInfo.IconType.Normal)
                         {
                             template.ID = faceIcons[linesInfo.lineInfo[f].lineNumbers[j]];
-                            j = 4;
                             break;
                         }
                         else if (j < 4 && iconInfo[faceIcons[linesInfo.lineInfo[f].lineNumbers[j]]].iconType == IconInfo.IconType.Wild)
@@ -1195,7 +1166,6 @@ public class VegasSlots : MonoBehaviour
                                 iconInfo[faceIcons[linesInfo.lineInfo[f].lineNumbers[j]]].iconType == IconInfo.IconType.Scatter)
                         {
                             template.ID = faceIcons[linesInfo.lineInfo[f].lineNumbers[0]];
-                            j = 4;
                             break;
                         }
 
@@ -1216,7 +1186,6 @@ public class VegasSlots : MonoBehaviour
                     if (payoutOrder == PayoutOrder.fromLeft && r < 4 && template.ID != faceIcons[linesInfo.lineInfo[f].lineNumbers[r + 1]] && iconInfo[faceIcons[linesInfo.lineInfo[f].lineNumbers[r + 1]]].iconType != IconInfo.IconType.Wild)
                     {
                         /* Set the amount of the icons that match so that we can go onto the next line */
-                        r = 4;
                         break;
                     }
 
@@ -1237,7 +1206,6 @@ public class VegasSlots : MonoBehaviour
                         if (iconInfo[faceIcons[linesInfo.lineInfo[f].lineNumbers[j]]].iconType == IconInfo.IconType.Normal)
                         {
                             template.ID = faceIcons[linesInfo.lineInfo[f].lineNumbers[j]];
-                            j = 0;
                             break;
                         }
                         else if (j > 0 && iconInfo[faceIcons[linesInfo.lineInfo[f].lineNumbers[j]]].iconType == IconInfo.IconType.Wild)
@@ -1253,7 +1221,6 @@ public class VegasSlots : MonoBehaviour
                             iconInfo[faceIcons[linesInfo.lineInfo[f].lineNumbers[j]]].iconType == IconInfo.IconType.Scatter)
                         {
                             template.ID = faceIcons[linesInfo.lineInfo[f].lineNumbers[4]];
-                            j = 0;
                             break;
                         }
 
@@ -1266,7 +1233,6 @@ public class VegasSlots : MonoBehaviour
 
                     if (r > 0 && template.ID != faceIcons[linesInfo.lineInfo[f].lineNumbers[r - 1]] && iconInfo[faceIcons[linesInfo.lineInfo[f].lineNumbers[r - 1]]].iconType != IconInfo.IconType.Wild)
                     {
-                        r = 0;
                         break;
                     }
                 }
@@ -1373,7 +1339,7 @@ public class VegasSlots : MonoBehaviour
     /* Handles playing the audio for every special number */
     public virtual void playSepcialAudio(float vol, AudioClip clip)
     {
-        if (!(((0 >= PlayerPrefs.GetFloat("Sound", 1))) || false))
+        if (PlayerPrefs.GetFloat("Sound", 1) > 0)
         {
 
             specialAudio.volume = vol;
@@ -1486,12 +1452,12 @@ public class VegasSlots : MonoBehaviour
                 jackpotanim.GetComponent<Animation>().Play();
                 // The jackpot is added to this spin's line payout and is not scaled by the bet.
                 payout += jackpotWin;
-                int cptemp = PlayerPrefs.GetInt("JPcount", 0);
-                cptemp++;
-                PlayerPrefs.SetInt("JPcount", cptemp);
+                int jackpotCount = PlayerPrefs.GetInt("JPcount", 0);
+                jackpotCount++;
+                PlayerPrefs.SetInt("JPcount", jackpotCount);
 
 
-                if (!(((0 >= PlayerPrefs.GetFloat("Sound", 1))) || false))
+                if (PlayerPrefs.GetFloat("Sound", 1) > 0)
 
                     jackpotanim.GetComponent<AudioSource>().Play();
 
@@ -1536,7 +1502,7 @@ public class VegasSlots : MonoBehaviour
     public virtual void EngageScatters()
     {
         /* Make sure the scatter spin object is active, so the user can see when they've won free spins */
-        if (!(scatterObject.activeSelf))
+        if (!scatterObject.activeSelf)
             scatterObject.SetActive(true);
 
         /* We can only start incrementing this timer when we aren't spinning/in a bonus game */
@@ -1548,7 +1514,7 @@ public class VegasSlots : MonoBehaviour
             scatterTimer = 1;
 
         /* Once we've waited for one second, start spinning. Set the timer back to one once we're done */
-        if (!((scatterTimer >= 0)))
+        if (scatterTimer < 0)
         {
             Spin(0f);
             scatterTimer = 1;
@@ -1561,8 +1527,6 @@ public class VegasSlots : MonoBehaviour
     /* Handles fading in the bonus screen and distributing and setting up all our values */
     public virtual IEnumerator BonusFade()
     {
-        bool condition = true;
-
         /* Set it to true so that we'll be in the bonus */
         inBonusGame = true;
 
@@ -1598,7 +1562,7 @@ public class VegasSlots : MonoBehaviour
             displayWinningEffects = false;
         effectsTimer = 0;
 
-        if (LineIndex < winningLines.length && isIconScalingOn == condition)
+        if (LineIndex < winningLines.length && isIconScalingOn)
             StopIconScale();
 
 
@@ -1633,7 +1597,7 @@ public class VegasSlots : MonoBehaviour
         /* Also play the music! */
         if (audioInfo.Length > 5)
         {
-            if (!(((0 >= PlayerPrefs.GetFloat("Music", 1))) || false))
+            if (PlayerPrefs.GetFloat("Music", 1) > 0)
             {
                 bonusInfo.bonusBackground.GetComponent<AudioSource>().loop = true;
                 bonusInfo.bonusBackground.GetComponent<AudioSource>().clip = audioInfo[5].audioClip;
@@ -1646,7 +1610,7 @@ public class VegasSlots : MonoBehaviour
 
             bonusInfo.bonusItemInfo[i].@object.GetComponent<Renderer>().enabled = true;
             bonusInfo.bonusItemInfo[i].@object.GetComponent<Collider>().enabled = true;
-            (bonusInfo.bonusItemInfo[i].@object.GetComponent<BonusObjectValue>() as BonusObjectValue).Value = bonusInfo.winningAmounts[i] * betAmounts[(int)currentBet];
+            bonusInfo.bonusItemInfo[i].@object.GetComponent<BonusObjectValue>().Value = bonusInfo.winningAmounts[i] * betAmounts[(int)currentBet];
         }
     }
 
@@ -1688,7 +1652,7 @@ public class VegasSlots : MonoBehaviour
 
             bonusInfo.bonusItemInfo[i].@object.GetComponent<Renderer>().enabled = false;
             bonusInfo.bonusItemInfo[i].@object.GetComponent<Collider>().enabled = false;
-            (bonusInfo.bonusItemInfo[i].@object.GetComponent<BonusObjectValue>() as BonusObjectValue).displayValue = true;
+            bonusInfo.bonusItemInfo[i].@object.GetComponent<BonusObjectValue>().displayValue = true;
         }
 
         /* Show the votes for 2 seconds before we start playing board game music and stuff */
@@ -1700,7 +1664,7 @@ public class VegasSlots : MonoBehaviour
         {
 
             bonusInfo.bonusItemInfo[i].valueOpacity = 0;
-            (bonusInfo.bonusItemInfo[i].@object.GetComponent<BonusObjectValue>() as BonusObjectValue).displayValue = false;
+            bonusInfo.bonusItemInfo[i].@object.GetComponent<BonusObjectValue>().displayValue = false;
 
         }
 
@@ -1773,17 +1737,17 @@ public class VegasSlots : MonoBehaviour
 
             LightenAllIcons();
 
-            LineInfo template1 = null;
+            LineInfo winningLine = null;
 
             isIconScalingOn = false;
 
             for (int i = 0; i < winningLines.length; i++)
             {
-                template1 = winningLines[i] as LineInfo;
-                for (int j = 0; j < template1.winningIconIDs.Length; j++)
+                winningLine = winningLines[i] as LineInfo;
+                for (int j = 0; j < winningLine.winningIconIDs.Length; j++)
                 {
                     int reel = WinningReel(j);
-                    GameObject tempIcon = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - template1.winningIconIDs[j]].sprite;
+                    GameObject tempIcon = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - winningLine.winningIconIDs[j]].sprite;
                     iTween.Stop(tempIcon);
                     tempIcon.transform.localScale = new Vector3(2.49f, 2.49f, 1f);
 
@@ -1818,17 +1782,17 @@ public class VegasSlots : MonoBehaviour
 
             LightenAllIcons();
 
-            LineInfo template1 = null;
+            LineInfo winningLine = null;
 
             isIconScalingOn = false;
 
             for (int i = 0; i < winningLines.length; i++)
             {
-                template1 = winningLines[i] as LineInfo;
-                for (int j = 0; j < template1.winningIconIDs.Length; j++)
+                winningLine = winningLines[i] as LineInfo;
+                for (int j = 0; j < winningLine.winningIconIDs.Length; j++)
                 {
                     int reel = WinningReel(j);
-                    GameObject tempIcon = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - template1.winningIconIDs[j]].sprite;
+                    GameObject tempIcon = reelInfo[reel].slotOrder[reelInfo[reel].slotOrder.Length - 1 - winningLine.winningIconIDs[j]].sprite;
                     iTween.Stop(tempIcon);
                     tempIcon.transform.localScale = new Vector3(2.49f, 2.49f, 1f);
 
@@ -1866,7 +1830,7 @@ public class VegasSlots : MonoBehaviour
         Debug.Log("Inside AutoSpin");
         if (scattersLeft == 0)
         {
-            if (!(userData.coins < (lineCount * betAmounts[(int)currentBet])))
+            if (userData.coins >= lineCount * betAmounts[(int)currentBet])
             {
                 Debug.Log("Inside AutoSpin coins not zero");
                 isAutospin = true;
@@ -2017,64 +1981,60 @@ public class VegasSlots : MonoBehaviour
     /* This handles calculating where to actually put the lines */
     public virtual void LineVisuals(int ID)
     {
-        ((linesInfo.lineInfo[ID].lineParent.GetComponent(typeof(LineRenderer))) as LineRenderer).SetPosition(0, linesInfo.lineInfo[ID].lineBoxPosition + new Vector3(0.5f, 0, -0.5f));
-        ((linesInfo.lineInfo[ID].lineParent.GetComponent(typeof(LineRenderer))) as LineRenderer).SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[0]]);
-        ((linesInfo.lineInfo[ID].lineParent.GetComponent(typeof(LineRenderer))) as LineRenderer).SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
+        linesInfo.lineInfo[ID].lineParent.GetComponent<LineRenderer>().SetPosition(0, linesInfo.lineInfo[ID].lineBoxPosition + new Vector3(0.5f, 0, -0.5f));
+        linesInfo.lineInfo[ID].lineParent.GetComponent<LineRenderer>().SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[0]]);
+        linesInfo.lineInfo[ID].lineParent.GetComponent<LineRenderer>().SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
 
-        Transform last = null;
-        last = linesInfo.lineInfo[ID].lineParent.transform;
+        Transform last = linesInfo.lineInfo[ID].lineParent.transform;
 
         for (int x = 0; x < 5; x++)
         {
-            Transform template = null;
-            template = linesInfo.lineInfo[ID].lineParent.transform.GetChild(x);
-            (template.GetComponent(typeof(LineRenderer)) as Renderer).material = (last.gameObject.GetComponent(typeof(Renderer)) as Renderer).sharedMaterial;
-            ((template.GetComponent(typeof(LineRenderer))) as LineRenderer).SetPosition(0, linePositions[linesInfo.lineInfo[ID].lineNumbers[x]]);
-            ((template.GetComponent(typeof(LineRenderer))) as LineRenderer).SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
+            Transform segment = linesInfo.lineInfo[ID].lineParent.transform.GetChild(x);
+            segment.GetComponent<LineRenderer>().material = last.GetComponent<Renderer>().sharedMaterial;
+            segment.GetComponent<LineRenderer>().SetPosition(0, linePositions[linesInfo.lineInfo[ID].lineNumbers[x]]);
+            segment.GetComponent<LineRenderer>().SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
             if (x < 4)
             {
-                ((template.GetComponent(typeof(LineRenderer))) as LineRenderer).SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[x + 1]]);
-                ((template.GetComponent(typeof(LineRenderer))) as LineRenderer).SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
+                segment.GetComponent<LineRenderer>().SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[x + 1]]);
+                segment.GetComponent<LineRenderer>().SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
             }
             else
             {
-                ((template.GetComponent(typeof(LineRenderer))) as LineRenderer).SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[x]] + new Vector3(5, 0, 0));
-                ((template.GetComponent(typeof(LineRenderer))) as LineRenderer).SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
+                segment.GetComponent<LineRenderer>().SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[x]] + new Vector3(5, 0, 0));
+                segment.GetComponent<LineRenderer>().SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
             }
-            last = template;
+            last = segment;
         }
     }
 
     /* Handles putting the lines from right to left */
     public virtual void ReverseLineVisuals(int ID)
     {
-        ((linesInfo.lineInfo[ID].lineParent.GetComponent(typeof(LineRenderer))) as LineRenderer).SetPosition(0, linesInfo.lineInfo[ID].lineBoxPosition - new Vector3(0.5f, 0, 0.5f));
-        ((linesInfo.lineInfo[ID].lineParent.GetComponent(typeof(LineRenderer))) as LineRenderer).SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[4]]);
-        ((linesInfo.lineInfo[ID].lineParent.GetComponent(typeof(LineRenderer))) as LineRenderer).SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
+        linesInfo.lineInfo[ID].lineParent.GetComponent<LineRenderer>().SetPosition(0, linesInfo.lineInfo[ID].lineBoxPosition - new Vector3(0.5f, 0, 0.5f));
+        linesInfo.lineInfo[ID].lineParent.GetComponent<LineRenderer>().SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[4]]);
+        linesInfo.lineInfo[ID].lineParent.GetComponent<LineRenderer>().SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
 
 
-        Transform last = null;
-        last = linesInfo.lineInfo[ID].lineParent.transform;
+        Transform last = linesInfo.lineInfo[ID].lineParent.transform;
         for (int x = 4; x > -1; x--)
         {
-            Transform template = null;
-            template = linesInfo.lineInfo[ID].lineParent.transform.GetChild(x);
-            (template.GetComponent(typeof(UnityEngine.LineRenderer)) as UnityEngine.Renderer).sharedMaterial = (last.GetComponent(typeof(UnityEngine.Renderer)) as UnityEngine.Renderer).sharedMaterial;
-            ((template.GetComponent(typeof(LineRenderer))) as LineRenderer).SetPosition(0, linePositions[linesInfo.lineInfo[ID].lineNumbers[x]]);
-            ((template.GetComponent(typeof(LineRenderer))) as LineRenderer).SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
+            Transform segment = linesInfo.lineInfo[ID].lineParent.transform.GetChild(x);
+            segment.GetComponent<LineRenderer>().sharedMaterial = last.GetComponent<Renderer>().sharedMaterial;
+            segment.GetComponent<LineRenderer>().SetPosition(0, linePositions[linesInfo.lineInfo[ID].lineNumbers[x]]);
+            segment.GetComponent<LineRenderer>().SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
 
 
             if (x > 0)
             {
-                ((template.GetComponent(typeof(LineRenderer))) as LineRenderer).SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[x - 1]]);
-                ((template.GetComponent(typeof(LineRenderer))) as LineRenderer).SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
+                segment.GetComponent<LineRenderer>().SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[x - 1]]);
+                segment.GetComponent<LineRenderer>().SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
             }
             else
             {
-                ((template.GetComponent(typeof(LineRenderer))) as LineRenderer).SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[x]] - new Vector3(5, 0, 0));
-                ((template.GetComponent(typeof(LineRenderer))) as LineRenderer).SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
+                segment.GetComponent<LineRenderer>().SetPosition(1, linePositions[linesInfo.lineInfo[ID].lineNumbers[x]] - new Vector3(5, 0, 0));
+                segment.GetComponent<LineRenderer>().SetWidth(linesInfo.lineWidth, linesInfo.lineWidth);
             }
-            last = template;
+            last = segment;
         }
     }
 
@@ -2092,7 +2052,7 @@ public class VegasSlots : MonoBehaviour
             reelInfo[i].reel.transform.parent = this.transform;
             /* Add an audioSource so that we can play different sounds on every reel for the "stop" btn */
             reelInfo[i].reel.AddComponent<AudioSource>();
-            (reelInfo[i].reel.GetComponent<AudioSource>() as AudioSource).playOnAwake = false;
+            reelInfo[i].reel.GetComponent<AudioSource>().playOnAwake = false;
         }
     }
 
@@ -2101,14 +2061,14 @@ public class VegasSlots : MonoBehaviour
     {
         for (int i = 0; i < reelInfo.Length; i++)
         {
-            int temp = i * iconsPerReelDifference;
+            int extraIcons = i * iconsPerReelDifference;
 
-            System.Array.Resize(ref reelInfo[i].slotOrder, iconsPerReel + temp);
+            System.Array.Resize(ref reelInfo[i].slotOrder, iconsPerReel + extraIcons);
 
             float currentFreq;
             float randomChance;
-            int TempVar = 0;
-            for (int j = 0; j < (iconsPerReel + temp); j++)
+            int randomIcon = 0;
+            for (int j = 0; j < (iconsPerReel + extraIcons); j++)
             {
 
                 reelInfo[i].slotOrder[j] = new SlotInfo();
@@ -2130,10 +2090,8 @@ public class VegasSlots : MonoBehaviour
                         // of 3 is accepted a quarter of the time. Higher frequency therefore makes
                         // an icon rarer. The loop ends only because a frequency of 0 or more
                         // always gives a chance above zero.
-                        TempVar = Random.Range(0, iconInfo.Length);
-                        // The cast to int drops any fractional part of frequency before 1 is
-                        // added.
-                        currentFreq = (float)(int)(iconInfo[TempVar].frequency) + 1;
+                        randomIcon = Random.Range(0, iconInfo.Length);
+                        currentFreq = (int)iconInfo[randomIcon].frequency + 1;
                         randomChance = Random.value;
 
                         if (1 / currentFreq > randomChance)
@@ -2145,7 +2103,7 @@ public class VegasSlots : MonoBehaviour
                     }
 
                     if (!iconsSet)
-                        reelInfo[i].slotOrder[j].ID = TempVar;
+                        reelInfo[i].slotOrder[j].ID = randomIcon;
 
                     if (iconsSet)
                     {
@@ -2155,20 +2113,19 @@ public class VegasSlots : MonoBehaviour
                         // random pick above is still drawn and then discarded for these slots.
                         if (j < 3)
                         {
-                            int temp1 = 2 - j;
-                            reelInfo[i].slotOrder[j].ID = prevFaceIcons[i * 3 + temp1];
+                            reelInfo[i].slotOrder[j].ID = prevFaceIcons[i * 3 + 2 - j];
                         }
                         else
-                            reelInfo[i].slotOrder[j].ID = TempVar;
+                            reelInfo[i].slotOrder[j].ID = randomIcon;
                     }
 
 
                     /* Set the sprite, size, and position */
                     reelInfo[i].slotOrder[j].sprite.GetComponent<SpriteRenderer>().sprite = iconInfo[reelInfo[i].slotOrder[j].ID].sprite;
-                    reelInfo[i].slotOrder[j].size = new Vector2((reelInfo[i].slotOrder[j].sprite.GetComponent<SpriteRenderer>() as SpriteRenderer).bounds.extents.x * 2, (reelInfo[i].slotOrder[j].sprite.GetComponent<SpriteRenderer>() as SpriteRenderer).bounds.extents.y * 2);
+                    reelInfo[i].slotOrder[j].size = new Vector2(reelInfo[i].slotOrder[j].sprite.GetComponent<SpriteRenderer>().bounds.extents.x * 2, reelInfo[i].slotOrder[j].sprite.GetComponent<SpriteRenderer>().bounds.extents.y * 2);
                     // X spaces reels one icon width apart, centred around the 2.5 offset plus
                     // 3.75. Y stacks slots upward from the reel's position by index.
-                    reelInfo[i].slotOrder[j].sprite.transform.position = new Vector3(i * reelInfo[i].slotOrder[j].size.x - reelInfo[i].slotOrder[j].size.x * 2.5f + 3.75f, (reelInfo[i].reel.transform as Transform).position.y + j * reelInfo[i].slotOrder[j].size.y, 0);
+                    reelInfo[i].slotOrder[j].sprite.transform.position = new Vector3(i * reelInfo[i].slotOrder[j].size.x - reelInfo[i].slotOrder[j].size.x * 2.5f + 3.75f, reelInfo[i].reel.transform.position.y + j * reelInfo[i].slotOrder[j].size.y, 0);
                 }
                 slotTemp.transform.parent = reelInfo[i].reel.transform;
             }
@@ -2178,8 +2135,7 @@ public class VegasSlots : MonoBehaviour
             // view.
             RepositionReel(i, -reelInfo[i].slotOrder[0].size.y);
 
-            int temp2 = iconsPerReel + temp - 2;
-            reelInfo[i].targetPosition = reelInfo[i].slotOrder[0].size.y * -temp2;
+            reelInfo[i].targetPosition = reelInfo[i].slotOrder[0].size.y * -(iconsPerReel + extraIcons - 2);
         }
 
         prevIconCount = iconsPerReel;
@@ -2188,10 +2144,8 @@ public class VegasSlots : MonoBehaviour
     /* Simply sets the reel position to one that we specify */
     public virtual void RepositionReel(int ID, float yPos)
     {
-        float input = yPos;
-
         Vector3 position = reelInfo[ID].reel.transform.position;
-        position.y = input;
+        position.y = yPos;
         reelInfo[ID].reel.transform.position = position;
     }
 
@@ -2247,9 +2201,7 @@ public class VegasSlots : MonoBehaviour
             {
                 if (info.@object)
                 {
-                    BonusObjectValue objectValue;
-
-                    objectValue = info.@object.GetComponent<BonusObjectValue>();
+                    BonusObjectValue objectValue = info.@object.GetComponent<BonusObjectValue>();
 
                     if (objectValue.displayValue)
                     {
