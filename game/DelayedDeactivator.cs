@@ -3,9 +3,6 @@ using System.Collections;
 
 public class DelayedDeactivator : MonoBehaviour {
 	
-	public DelayedDeactivator()
-	{
-	}
 	public void Start ()
 	{
 		// The object is destroyed 6 s after Start, whatever settingInactive does.

@@ -41,12 +41,11 @@ public class FadeOut : MonoBehaviour {
 	}
 
 	public void Update(){
-		bool enable = true;
 		if (Application.loadedLevel == 0) {
 			// The lobby polls PlayerPrefs every frame, so a purchase or level-up shows without
 			// reloading the scene.
 			if (PlayerPrefs.GetInt ("unlock_level_" + mylevel, 0) == 1) {
-				if (unlockText.enabled == enable) {
+				if (unlockText.enabled) {
 					unlockText.enabled = false;
 					unlockButton.gameObject.SetActive (false);
 					gameObject.GetComponent<UIButton> ().isEnabled = true;
@@ -66,13 +65,12 @@ public class FadeOut : MonoBehaviour {
 
 	public void toUnlockText()
 	{
-		bool enable = true;
 		if (PlayerPrefs.GetInt ("Level", 1) < neededLvl) {
 			unlockText.enabled = true;
-			unlockText.text = "" + "Reach Level " + neededLvl + " To Unlock!";
+			unlockText.text = "Reach Level " + neededLvl + " To Unlock!";
 			unlockText.enabled = true;
 			gameObject.GetComponent<UIButton> ().isEnabled = false;
-		} else if (PlayerPrefs.GetInt ("unlock_level_" + mylevel,0) == 1 && unlockText.enabled == enable) {
+		} else if (PlayerPrefs.GetInt ("unlock_level_" + mylevel,0) == 1 && unlockText.enabled) {
 			unlockText.enabled = false;
 			unlockButton.gameObject.SetActive (false);
 			gameObject.GetComponent<UIButton> ().isEnabled = true;

@@ -1,8 +1,5 @@
 using UnityEngine;
 public class LineParticle : MonoBehaviour {
-	
-	public LineParticle()
-	{}
 	/// <summary>
 	/// Needs both a ParticleSystem and an Animation on this object. Clear removes particles still
 	/// alive after Stop.

@@ -4,9 +4,6 @@ public class ParticleInactive : MonoBehaviour {
 	
 	public GameObject myparticle;
 	
-	public ParticleInactive()
-	{}
-	
 	public virtual void  InactiveWhileSpin()
 	{
 		// Moved far off-screen first, so it reappears out of view if reactivated without
